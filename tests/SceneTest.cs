@@ -14,13 +14,18 @@ using Xunit;
 /// </summary>
 public abstract class SceneTest
 {
-    protected readonly GameObject Player, Controls;
-    protected readonly Image Screen;
-    protected readonly Light Glow;
+    protected GameObject Player, Controls;
+    protected Image Screen;
+    protected Light Glow;
 
     protected SceneTest()
     {
         Engine.Reset("Chapter1");
+        BuildLevel();
+    }
+
+    protected void BuildLevel()
+    {
         Player = new GameObject("Player") { tag = "Player" };
         Player.AddComponent<BoxCollider>();
         Controls = Make<PlayerUI_ControlsHide>().Controls;
