@@ -34,6 +34,7 @@ public class FlyCloth_FadeOut : MonoBehaviour
         if (other.gameObject.tag == "Player")
         {
             Out = true;
+            PillarRiseTrigManager.PRTM.FlyClothCount++;
 
         }
 

@@ -6,6 +6,7 @@ public class OpenBuddhaTrigger : MonoBehaviour
     void Start()
     {
         buddhatrig.SetActive(false);
+        SymbolLevel3Trigger.count = 0;
     }
 
     void Update()

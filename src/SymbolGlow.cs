@@ -19,7 +19,9 @@ void OnTriggerEnter(Collider other)
 {
     if(other.gameObject.tag == "Player")
     {
-        // Each entry adds one; FinalTriggerManager shows the final trigger at exactly two.
+        // The collider goes off so each symbol adds one; FinalTriggerManager shows the final
+        // trigger at exactly two.
+        GetComponent<Collider>().enabled = false;
         FinalTriggerManager.FinalTigg.SymbolGlowCount ++;
         LightPower.Light.Power();
       SymbolsGrp.SetActive(true);

@@ -6,7 +6,7 @@ public class SymbolLevel3Trigger : MonoBehaviour
     public GameObject leaves;
 
     /// <summary>
-    /// Static, so every instance shares it and a scene reload does not reset it.
+    /// Static, so every instance shares it; OpenBuddhaTrigger sets it to zero when the level starts.
     /// </summary>
     public static int count;
 
