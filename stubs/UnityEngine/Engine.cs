@@ -55,8 +55,7 @@ namespace UnityEngine
 
             foreach (var routine in routines.ToList())
             {
-                var owner = routine.owner;
-                if (owner.destroyed || owner.gameObject.destroyed || !owner.gameObject.activeSelf)
+                if (routine.owner.destroyed || !routine.owner.gameObject.activeSelf)
                     routines.Remove(routine);
                 else if (frame >= routine.frame && time >= routine.wake - 1e-6 && !Advance(routine))
                     routines.Remove(routine);
