@@ -23,11 +23,14 @@ public class C1Task4 : MonoBehaviour
     }
     void OnTriggerEnter(Collider other)
     {
+        if (other.gameObject.tag == "Player")
+        {
         MainCam.SetActive(false);
         Cam4.SetActive(true);
         PlayerUI_ControlsHide.ControlsHide.off();
         PaperParticles.SetActive(false);
       StartCoroutine(Wait());
+        }
     }
     /// <summary>
     /// Timeline: the gate opens at 1 s, powers hide at 5 s, and the fade starts at 8 s. At 11 s
