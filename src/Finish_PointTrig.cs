@@ -41,6 +41,7 @@ IEnumerator wait()
 {
     yield return new WaitForSeconds(6);
     FadeInOut.Instance.Fade(true, 2f);
+    yield return new WaitForSeconds(2);
      // Marks chapter two complete before Chapter3 loads.
      PlayerPrefs.SetString("Completed2", "2");
     SceneManager.LoadScene("Chapter3");

@@ -123,7 +123,7 @@ public class Chapter2Tests : SceneTest
         Enter(finish);
         Assert.Contains("disappear", finish.sandfall.triggers);
         Assert.True(finish.Cam3.activeSelf && !Controls.activeSelf);
-        Engine.Run(6);
+        Engine.Run(8);
         Assert.Equal("2", PlayerPrefs.GetString("Completed2"));
         Assert.Equal("Chapter3", SceneManager.GetActiveScene().name);
     }
