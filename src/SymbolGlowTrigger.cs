@@ -22,7 +22,7 @@ public class SymbolGlowTrigger : MonoBehaviour
             // Disabling the sphere collider stops further trigger entries, so each symbol adds
             // exactly one to GlowCount.
             GetComponent<SphereCollider>().enabled = false;
-            GameObject PowerVFX = Instantiate(JumpPowerPrefab, Player.transform.position, Quaternion.identity);
+            Instantiate(JumpPowerPrefab, Player.transform.position, Quaternion.identity);
 
             GetComponent<AudioSource>().PlayOneShot(String);
 
