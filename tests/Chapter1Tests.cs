@@ -66,11 +66,7 @@ public class Chapter1Tests : SceneTest
     public void TheGateOpensTheScreenFadesChapterOneIsSavedAndChapterTwoLoads()
     {
         var gate = Trigger<C1Task4>();
-        var rock = new GameObject("Rock");
-        rock.AddComponent<BoxCollider>();
         Engine.Frame();
-        Engine.Enter(rock, gate.gameObject);
-        Assert.True(gate.MainCam.activeSelf && Controls.activeSelf);
         Enter(gate);
         Assert.True(gate.Cam4.activeSelf && !gate.MainCam.activeSelf && !Controls.activeSelf);
         Engine.Run(10.9f);

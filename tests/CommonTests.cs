@@ -136,15 +136,17 @@ public class CommonTests : SceneTest
         Make<C1TaskManger>();
         var pillar = Trigger<PillarRise>();
         var death = Trigger<DeadTrig>();
+        var gate = Trigger<C1Task4>();
         var path = Make<PathRise>();
         path.gameObject.AddComponent<MeshRenderer>();
         path.gameObject.AddComponent<BoxCollider>();
         Engine.Frame();
-        foreach (Component trigger in new Component[] { symbol, pillar, death })
+        foreach (Component trigger in new Component[] { symbol, pillar, death, gate })
             Engine.Enter(rock, trigger.gameObject);
         Engine.CollisionEnter(rock, path.gameObject);
         Engine.Run(3.1f);
         Assert.False(symbol.Symbol.activeSelf || Gone(symbol) || pillar.FallTriggers.activeSelf || PlayerPrefs.HasKey("Crossed"));
+        Assert.True(gate.MainCam.activeSelf && Controls.activeSelf);
         Assert.Same(path.PathRise_NormalTexture, path.GetComponent<MeshRenderer>().material.mainTexture);
         Assert.NotEmpty(Engine.Objects);
     }
